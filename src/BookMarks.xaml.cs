@@ -23,6 +23,8 @@ namespace CALNEVIO
         void CollectionView_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             var book = e.CurrentSelection.FirstOrDefault() as Book;
+            if (book == null)
+                return;
             Navigation.PushAsync(new Chapters(book));
         }
     }

@@ -37,6 +37,8 @@ namespace CALNEVIO
         {
             // Selection mode is Single, so at most one book is selected.
             var book = e.CurrentSelection.FirstOrDefault() as Book;
+            if (book == null)
+                return;
             Navigation.PushAsync(new Chapters(book));
         }
     }

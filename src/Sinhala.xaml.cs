@@ -35,6 +35,8 @@ namespace CALNEVIO
         void CollectionView_SelectionChanged(System.Object sender, Xamarin.Forms.SelectionChangedEventArgs e)
         {
             var selectedItem = e.CurrentSelection.FirstOrDefault() as Models.Book;
+            if (selectedItem == null)
+                return;
             Navigation.PushAsync(new Chapters(selectedItem));
         }
     }

@@ -28,6 +28,14 @@ namespace CALNEVIO.Tests
 
         static string[] Items(string shown) => shown.Split('\n').Where(line => Regex.IsMatch(line, @"^\d+\. ")).ToArray();
 
+        // Clears the selection of the current page's list, as the phone may when it rebinds the list.
+        static Page ClearSelection()
+        {
+            var page = ((Shell)Application.Current.MainPage).CurrentPage;
+            page.Descendants().OfType<CollectionView>().Single().SelectedItem = null;
+            return ((Shell)Application.Current.MainPage).CurrentPage;
+        }
+
         [Fact]
         public void Start_shows_the_flyout_and_opens_the_Sinhala_books()
         {
@@ -42,6 +50,7 @@ namespace CALNEVIO.Tests
             var chapters = phone.Run("tap 2");
             Assert.StartsWith("== අනිත්‍යය ==\n[Bookmark]\n1. සියල්ල වෙනස් වේ | හටගත් සෑම දෙයක්ම නැති වී යයි.\n2. වෙනස පිළිගැනීම", chapters);
             Assert.Contains("3. image book3.png | සිහිය", phone.Run("back"));
+            Assert.IsType<Sinhala>(ClearSelection());
             Assert.Equal(chapters, phone.Run("tap 2"));
         }
 
@@ -50,6 +59,8 @@ namespace CALNEVIO.Tests
         {
             Assert.Equal(2, Items(phone.Run("open 2")).Length);
             Assert.StartsWith("== Letting Go ==\n[Bookmark]\n1. The Burden | What we hold", phone.Run("tap 1"));
+            phone.Run("back");
+            Assert.IsType<English>(ClearSelection());
         }
 
         [Fact]
@@ -81,6 +92,8 @@ namespace CALNEVIO.Tests
             var bookmarks = new[] { "1. image book1.png | අතහැරීම", "2. image book5.png | Impermanence" };
             Assert.Equal(bookmarks, Items(phone.Run("open 5")));
             Assert.StartsWith("== Impermanence ==", phone.Run("tap 2"));
+            phone.Run("back");
+            Assert.IsType<BookMarks>(ClearSelection());
 
             var restarted = new Phone(properties);
             restarted.Start();
