@@ -31,9 +31,9 @@ namespace CALNEVIO.Tests
         // Clears the selection of the current page's list, as the phone may when it rebinds the list.
         static Page ClearSelection()
         {
-            var page = ((Shell)Application.Current.MainPage).CurrentPage;
-            page.Descendants().OfType<CollectionView>().Single().SelectedItem = null;
-            return ((Shell)Application.Current.MainPage).CurrentPage;
+            var shell = (Shell)Application.Current.MainPage;
+            shell.CurrentPage.Descendants().OfType<CollectionView>().Single().SelectedItem = null;
+            return shell.CurrentPage;
         }
 
         [Fact]
