@@ -18,10 +18,10 @@ namespace CALNEVIO
         protected override void OnAppearing()
         {
             // Reloads the full, unfiltered list every time the page appears.
-            videoLinks.ItemsSource = GetAllDhammaDeshana();
+            videoLinks.ItemsSource = GetAllPansilMaluwaDeshana();
         }
 
-        private List<PansilMaluwa> GetAllDhammaDeshana(string searchText = null)
+        private List<PansilMaluwa> GetAllPansilMaluwaDeshana(string searchText = null)
         {
             var videoLinks = ApplicationHelper.GetVideoLinks();
             // Null, empty or whitespace-only text returns the full list; otherwise the trimmed
@@ -34,7 +34,7 @@ namespace CALNEVIO
 
         private void SearchBar_TextChanged(object sender, TextChangedEventArgs e)
         {
-            videoLinks.ItemsSource = GetAllDhammaDeshana(e.NewTextValue);
+            videoLinks.ItemsSource = GetAllPansilMaluwaDeshana(e.NewTextValue);
         }
     }
 }
