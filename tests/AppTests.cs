@@ -12,13 +12,13 @@ using Xunit;
 namespace CALNEVIO.Tests
 {
     // Each test drives the app as a user does on stubs/Host, with the host's own commands.
-    public class JobTests : IDisposable
+    public class AppTests : IDisposable
     {
         readonly string properties = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml");
         readonly Phone phone;
         readonly string start;
 
-        public JobTests()
+        public AppTests()
         {
             phone = new Phone(properties);
             start = phone.Start();
